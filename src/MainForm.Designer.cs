@@ -198,6 +198,7 @@ namespace Image_Viewer_Enhanced
             // 
             // notifyIcon
             // 
+            this.notifyIcon.ContextMenuStrip = this.cmsNotify;
             resources.ApplyResources(this.notifyIcon, "notifyIcon");
             this.notifyIcon.DoubleClick += new System.EventHandler(this.notifyIcon_DoubleClick);
             // 

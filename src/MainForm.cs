@@ -25,6 +25,10 @@ namespace Image_Viewer_Enhanced
         {
             InitializeComponent();
 
+            // Runs before the first image loads, so the stored display mode, zoom speed, menu
+            // ticks and back colour are in place and an automatic back colour is not overwritten.
+            LoadSettingsAndDefaults();
+
             // Only the first argument opens in this window; each further path starts its own
             // process, quoted so paths with spaces stay one argument.
             for (int i = 0; i < args.Length; i++)
@@ -35,10 +39,6 @@ namespace Image_Viewer_Enhanced
                 else // open additional images with new instances
                     Process.Start(Application.ExecutablePath, "\"" + args[i] + "\"");
             }
-
-            // Runs after the first image has loaded, so the stored display mode, zoom speed and
-            // menu ticks are applied on top of it.
-            LoadSettingsAndDefaults();
         }
 
         protected override void OnResizeEnd(EventArgs e)
@@ -91,7 +91,7 @@ namespace Image_Viewer_Enhanced
             {
                 // Escape leaves full screen first; only a second press exits.
                 if (FullScreen) FullScreen = false;
-                else Application.Exit();
+                else Close();
             }
 
             return base.ProcessDialogKey(keys);
@@ -141,8 +141,11 @@ namespace Image_Viewer_Enhanced
             {
                 Text = "Loading...";
 
-                // Image.FromFile keeps the file open for as long as the image lives.
-                var image = Image.FromFile(path);
+                // A 32-bit copy of the file's image: Mono draws 24-bit images blank and crashes
+                // rotating them. The file is closed once the copy is made.
+                Image image;
+                using (var loaded = Image.FromFile(path))
+                    image = new Bitmap(loaded);
 
                 if (Settings.Default.AutoAdjustBackColor)
                     pictureBox.BackColor = Misc.GetBestBackColor(new Bitmap(image));
@@ -261,31 +264,36 @@ namespace Image_Viewer_Enhanced
             }
         }
 
+        private Boolean _fullScreen;
+        private Rectangle _boundsBeforeFullScreen;
+
         /// <summary>
-        /// Full screen is read from WindowState, so a window maximised any other way also counts as
-        /// full screen.
+        /// Full screen keeps its own state and covers the screen's bounds, since Mono never reads
+        /// WindowState back as Maximized.
         /// </summary>
         private Boolean FullScreen
         {
-            get { return WindowState == FormWindowState.Maximized; }
+            get { return _fullScreen; }
             set
             {
                 // Cursor.Hide and Cursor.Show keep a count, so repeated calls would leave the
                 // cursor out of step.
                 if (value == FullScreen) return;
 
+                _fullScreen = value;
                 if (value) // true
                 {
-                    // The border is removed before maximising, so the maximised window has no
-                    // frame.
+                    // The border is removed before the window takes the whole screen, so it has
+                    // no frame; its bounds are given back on leaving.
+                    _boundsBeforeFullScreen = Bounds;
                     FormBorderStyle = FormBorderStyle.None;
-                    WindowState = FormWindowState.Maximized;
+                    Bounds = Screen.FromControl(this).Bounds;
                     Cursor.Hide();
                 }
                 else
                 {
                     FormBorderStyle = FormBorderStyle.Sizable;
-                    WindowState = FormWindowState.Normal;
+                    Bounds = _boundsBeforeFullScreen;
                     Cursor.Show();
                 }
             }
@@ -498,7 +506,9 @@ namespace Image_Viewer_Enhanced
         // Exit program
         private void tsmiExit_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Under Mono an exit with the tray icon still shown fails in NotifyIcon's finalizer.
+            notifyIcon.Visible = false;
+            Close();
         }
 
         // Show program in notify icon

@@ -98,7 +98,7 @@ namespace Image_Viewer_Enhanced
 
         public static string[] GetAllImagePathsInDirectory(DirectoryInfo dirInfo)
         {
-            Stack<string> retStack = new Stack<string>();
+            List<string> retList = new List<string>();
 
             try
             {
@@ -108,7 +108,7 @@ namespace Image_Viewer_Enhanced
                     var ext = Path.GetExtension(item.FullName).ToLower();
                     if (IsValidExtension(ext))
                     {
-                        retStack.Push(item.FullName);
+                        retList.Add(item.FullName);
                     }
                 }
 
@@ -117,10 +117,11 @@ namespace Image_Viewer_Enhanced
             {
 
             }
-            // Stack.ToArray returns items in pop order, so paths come out in the reverse of the
-            // order GetFiles listed them. If listing the folder throws, the result is an empty
-            // array rather than an exception.
-            return retStack.ToArray();
+            // The paths come out in name order, case ignored, whatever order GetFiles listed them
+            // in. If listing the folder throws, the result is an empty array rather than an
+            // exception.
+            retList.Sort(StringComparer.OrdinalIgnoreCase);
+            return retList.ToArray();
         }
         public static bool IsValidExtension(string input)
         {
