@@ -86,7 +86,6 @@ namespace Image_Viewer_Enhanced.Tests
         {
             var folder = Ui.Images("B.png", new Size(20, 20), Color.Red, "a.png", new Size(20, 20), Color.Red,
                                    "c.png", new Size(20, 20), Color.Red);
-            File.WriteAllText(Path.Combine(folder, "b.txt"), "text");
             using (var form = Ui.Start(Path.Combine(folder, "B.png")))
             {
                 Ui.Key(form, Keys.Right);
