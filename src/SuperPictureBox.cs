@@ -64,6 +64,12 @@ namespace Image_Viewer_Enhanced
         /// </summary>
         public void AlignImageRectangle()
         {
+            FitImage();
+            Invalidate();
+        }
+
+        private void FitImage()
+        {
             _alignedImage = Image;
             if (Image != null)
             {
@@ -71,7 +77,6 @@ namespace Image_Viewer_Enhanced
                 _zoom = Math.Min((float)ClientSize.Width / Image.Width, (float)ClientSize.Height / Image.Height);
                 _origin = new PointF((ClientSize.Width - Image.Width * _zoom) / 2, (ClientSize.Height - Image.Height * _zoom) / 2);
             }
-            Invalidate();
         }
 
         private RectangleF ImageRectangle
@@ -89,7 +94,7 @@ namespace Image_Viewer_Enhanced
 
             // A newly shown or rotated picture starts fitted.
             if (Image != _alignedImage || Image.Size != _alignedSize)
-                AlignImageRectangle();
+                FitImage();
 
             pe.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             pe.Graphics.DrawImage(Image, ImageRectangle);
