@@ -143,12 +143,12 @@ namespace Image_Viewer_Enhanced
 
                 // A 32-bit copy of the file's image: Mono draws 24-bit images blank and crashes
                 // rotating them. The file is closed once the copy is made.
-                Image image;
+                Bitmap image;
                 using (var loaded = Image.FromFile(path))
                     image = new Bitmap(loaded);
 
                 if (Settings.Default.AutoAdjustBackColor)
-                    pictureBox.BackColor = Misc.GetBestBackColor(new Bitmap(image));
+                    pictureBox.BackColor = Misc.GetBestBackColor(image);
 
                 // The window takes the image's size on start-up, or on every load when size
                 // retention is off.
@@ -157,8 +157,9 @@ namespace Image_Viewer_Enhanced
 
                 pictureBox.Image = image;
                 // Set only after a successful load. On failure the previous path stays current, so
-                // stepping goes on from the last good picture.
-                _imagePath = path;
+                // stepping goes on from the last good picture. Kept in full, as the folder scan
+                // lists it, so a relative path from the command line steps too.
+                _imagePath = Path.GetFullPath(path);
 
                 // Clamps before the bounds check, so an oversized window is shrunk first and then
                 // centred if it still overflows.
@@ -173,6 +174,7 @@ namespace Image_Viewer_Enhanced
             {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 pictureBox.Image = Resources.Broken;
+                Text = Path.GetFileName(path);
             }
         }
 
@@ -384,8 +386,9 @@ namespace Image_Viewer_Enhanced
 
         private void tsmiPickBackColor_Click(object sender, EventArgs e)
         {
-            // Full screen hides the cursor; it is shown for the dialog.
-            Cursor.Show();
+            // Full screen hides the cursor; it is shown for the dialog and hidden again after it.
+            if (FullScreen)
+                Cursor.Show();
             using (var cd = new ColorDialog())
             {
                 cd.Color = Settings.Default.BackColor;
@@ -394,10 +397,10 @@ namespace Image_Viewer_Enhanced
                  {
                      Settings.Default.BackColor = cd.Color;
                      pictureBox.BackColor = cd.Color;
-
-                     if (FullScreen)
-                         Cursor.Hide();
                  }
+
+                 if (FullScreen)
+                     Cursor.Hide();
             }
         }
 
@@ -422,19 +425,19 @@ namespace Image_Viewer_Enhanced
         // Open image button
         private void tsmiOpenImage_Click(object sender, EventArgs e)
         {
-            Cursor.Show();
+            if (FullScreen)
+                Cursor.Show();
             using (OpenFileDialog ofd = new OpenFileDialog())
             {
                 string specialPath = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
                 ofd.InitialDirectory = specialPath;
-                ofd.Filter = "Supported File Types|*.bmp;*.png;*.gif;*.tiff;*.jpg;*.jpeg|All Files|*.*";
+                ofd.Filter = "Supported File Types|*.bmp;*.png;*.gif;*.tif;*.tiff;*.jpg;*.jpeg|All Files|*.*";
 
                 if (ofd.ShowDialog() == DialogResult.OK)
-                {
                     LoadImage(ofd.FileName, false);
-                    if (FullScreen)
-                        Cursor.Hide();
-                }
+
+                if (FullScreen)
+                    Cursor.Hide();
             }
         }
 
@@ -448,7 +451,8 @@ namespace Image_Viewer_Enhanced
         // About button
         private void tsmiAbout_Click(object sender, EventArgs e)
         {
-            Cursor.Show();
+            if (FullScreen)
+                Cursor.Show();
             using (var about = new AboutForm(FullScreen))
             {
                 // Copied so the dialog does not open behind a topmost main window.

@@ -29,7 +29,7 @@ namespace Image_Viewer_Enhanced
             form.WindowState = FormWindowState.Normal;
 
             form.Size = new Size(Screen.PrimaryScreen.WorkingArea.Width / 2, Screen.PrimaryScreen.WorkingArea.Height); ;
-            form.Location = Screen.PrimaryScreen.Bounds.Location;
+            form.Location = Screen.PrimaryScreen.WorkingArea.Location;
         }
         public static void DockBottom(this Form form)
         {
@@ -37,7 +37,7 @@ namespace Image_Viewer_Enhanced
 
             form.Width = Screen.PrimaryScreen.WorkingArea.Width;
             form.Height = Screen.PrimaryScreen.WorkingArea.Height / 2;
-            form.Location = new Point(Screen.PrimaryScreen.WorkingArea.X, Screen.PrimaryScreen.WorkingArea.Height/ 2);
+            form.Location = new Point(Screen.PrimaryScreen.WorkingArea.X, Screen.PrimaryScreen.WorkingArea.Y + Screen.PrimaryScreen.WorkingArea.Height / 2);
         }
         public static void DockTop(this Form form)
         {
@@ -52,7 +52,7 @@ namespace Image_Viewer_Enhanced
             form.WindowState = FormWindowState.Normal;
 
             form.Size = new Size(Screen.PrimaryScreen.WorkingArea.Width / 2, Screen.PrimaryScreen.WorkingArea.Height);
-            form.Location = new Point( SystemInformation.PrimaryMonitorSize.Width - form.Width, Screen.PrimaryScreen.WorkingArea.Y / 2);
+            form.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - form.Width, Screen.PrimaryScreen.WorkingArea.Y);
         }
 
         public static Color GetBestBackColor(Bitmap bitmap)
@@ -94,7 +94,7 @@ namespace Image_Viewer_Enhanced
                 return IsKeyPressed(Keys.ControlKey);
             }
         }
-        private static readonly string[] _SUPPORTED_EXT = new string[] { ".jpg", ".jpeg", ".bmp", ".png", ".tiff", ".gif" };
+        private static readonly string[] _SUPPORTED_EXT = new string[] { ".jpg", ".jpeg", ".bmp", ".png", ".tif", ".tiff", ".gif" };
 
         public static string[] GetAllImagePathsInDirectory(DirectoryInfo dirInfo)
         {

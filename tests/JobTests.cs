@@ -98,6 +98,21 @@ namespace Image_Viewer_Enhanced.Tests
                 Ui.Key(form, Keys.Left);
                 Assert.Equal("a.png", form.Text);
             }
+
+            var current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                using (var form = Ui.Start("a.png"))
+                {
+                    Ui.Key(form, Keys.Right);
+                    Assert.Equal("B.png", form.Text);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
         }
 
         [Fact]
@@ -305,7 +320,7 @@ namespace Image_Viewer_Enhanced.Tests
                 Hold("Left", () => Ui.Key(form, Keys.Control | Keys.Left));
                 Assert.Equal(new Rectangle(area.X, area.Y, area.Width / 2, area.Height), form.Bounds);
                 Hold("Down", () => Ui.Key(form, Keys.Control | Keys.Down));
-                Assert.Equal(new Rectangle(area.X, area.Height / 2, area.Width, area.Height / 2), form.Bounds);
+                Assert.Equal(new Rectangle(area.X, area.Y + area.Height / 2, area.Width, area.Height / 2), form.Bounds);
             }
         }
 
