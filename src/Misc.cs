@@ -57,19 +57,19 @@ namespace Image_Viewer_Enhanced
 
         public static Color GetBestBackColor(Bitmap bitmap)
         {
-            Color fgColor = bitmap.GetPixel(0, 0);
-            Color bgColor = bitmap.GetPixel(0, bitmap.Height - 1);
-            Color bcColor = bitmap.GetPixel(bitmap.Width - 1, bitmap.Height - 1);
-            Color buColor = bitmap.GetPixel(bitmap.Width - 1, 0);
+            Color topLeft = bitmap.GetPixel(0, 0);
+            Color bottomLeft = bitmap.GetPixel(0, bitmap.Height - 1);
+            Color bottomRight = bitmap.GetPixel(bitmap.Width - 1, bitmap.Height - 1);
+            Color topRight = bitmap.GetPixel(bitmap.Width - 1, 0);
 
             // This is the integer mean of the four corner pixels. For example, red values 255, 0,
             // 0, 0 give 255 / 4 = 63. A 1x1 bitmap reads the same pixel four times.
-            int mR = (fgColor.R + bgColor.R + bcColor.R + buColor.R) / 4;
-            int mG = (fgColor.G + bgColor.G + bcColor.G + buColor.G) / 4;
-            int mB = (fgColor.B + bgColor.B + bcColor.B + buColor.B) / 4;
+            int meanR = (topLeft.R + bottomLeft.R + bottomRight.R + topRight.R) / 4;
+            int meanG = (topLeft.G + bottomLeft.G + bottomRight.G + topRight.G) / 4;
+            int meanB = (topLeft.B + bottomLeft.B + bottomRight.B + topRight.B) / 4;
 
             // Corner alpha is ignored, so the result is always opaque.
-            return Color.FromArgb(mR, mG, mB);
+            return Color.FromArgb(meanR, meanG, meanB);
         }
         public static bool IsKeyPressed(Keys testKeys)
         {
