@@ -283,7 +283,7 @@ namespace Image_Viewer_Enhanced
                 if (value == FullScreen) return;
 
                 _fullScreen = value;
-                if (value) // true
+                if (value)
                 {
                     // The border is removed before the window takes the whole screen, so it has
                     // no frame; its bounds are given back on leaving.
@@ -429,8 +429,7 @@ namespace Image_Viewer_Enhanced
                 Cursor.Show();
             using (OpenFileDialog ofd = new OpenFileDialog())
             {
-                string specialPath = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                ofd.InitialDirectory = specialPath;
+                ofd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
                 ofd.Filter = "Supported File Types|*.bmp;*.png;*.gif;*.tif;*.tiff;*.jpg;*.jpeg|All Files|*.*";
 
                 if (ofd.ShowDialog() == DialogResult.OK)
@@ -562,7 +561,7 @@ namespace Image_Viewer_Enhanced
 
         #endregion
 
-        #region CMS Visiblity Changed
+        #region CMS Visibility Changed
 
         private void contextMenuStrip_VisibleChanged(object sender, EventArgs e)
         {

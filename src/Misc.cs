@@ -28,7 +28,7 @@ namespace Image_Viewer_Enhanced
             // restored first.
             form.WindowState = FormWindowState.Normal;
 
-            form.Size = new Size(Screen.PrimaryScreen.WorkingArea.Width / 2, Screen.PrimaryScreen.WorkingArea.Height); ;
+            form.Size = new Size(Screen.PrimaryScreen.WorkingArea.Width / 2, Screen.PrimaryScreen.WorkingArea.Height);
             form.Location = Screen.PrimaryScreen.WorkingArea.Location;
         }
         public static void DockBottom(this Form form)
