@@ -71,7 +71,7 @@ namespace Image_Viewer_Enhanced
             this.tsmiAbout});
             this.cmsMain.Name = "contextMenuStrip1";
             resources.ApplyResources(this.cmsMain, "cmsMain");
-            this.cmsMain.VisibleChanged += new System.EventHandler(this.contextMenuStrip_VisibleChanged);
+            this.cmsMain.VisibleChanged += new System.EventHandler(this.cmsMain_VisibleChanged);
             // 
             // tsmiRotateClockwise
             // 

@@ -563,7 +563,7 @@ namespace Image_Viewer_Enhanced
 
         #region CMS Visibility Changed
 
-        private void contextMenuStrip_VisibleChanged(object sender, EventArgs e)
+        private void cmsMain_VisibleChanged(object sender, EventArgs e)
         {
             // The cursor is visible while the menu is open in full screen and hidden again when it
             // closes.
