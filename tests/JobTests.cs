@@ -23,7 +23,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J1_StartsOnTheImageGivenOnTheCommandLine()
+        public void StartsOnTheImageGivenOnTheCommandLine()
         {
             var folder = Ui.Images("b.png", new Size(120, 80), Color.Green);
             using (var form = Ui.Start(Path.Combine(folder, "b.png")))
@@ -35,7 +35,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J2_OpensTheChosenFileAndShowsBrokenForANonImage()
+        public void OpensTheChosenFileAndShowsBrokenForANonImage()
         {
             var folder = Ui.Images("a.png", new Size(60, 40), Color.Blue);
             var notImage = Path.Combine(folder, "not.png");
@@ -57,7 +57,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J3_DropOpensTheFirstImageAndRefusesOtherExtensions()
+        public void DropOpensTheFirstImageAndRefusesOtherExtensions()
         {
             var folder = Ui.Images("a.png", new Size(60, 40), Color.Blue, "b.png", new Size(50, 30), Color.Red);
             File.WriteAllText(Path.Combine(folder, "c.txt"), "text");
@@ -82,7 +82,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J4_ArrowsStepThroughTheFolderInNameOrder()
+        public void ArrowsStepThroughTheFolderInNameOrder()
         {
             var folder = Ui.Images("B.png", new Size(20, 20), Color.Red, "a.png", new Size(20, 20), Color.Red,
                                    "c.png", new Size(20, 20), Color.Red);
@@ -116,7 +116,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J5_KeysOneToFiveSetTheDisplayMode()
+        public void KeysOneToFiveSetTheDisplayMode()
         {
             var items = new[] { "tsmiNormal", "tsmiFill", "tsmiCenter", "tsmiStretch", "tsmiZoomable" };
             var drawn = new[] { PictureBoxSizeMode.Normal, PictureBoxSizeMode.Zoom, PictureBoxSizeMode.CenterImage,
@@ -136,7 +136,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J6_WheelZoomsDragPansAndRightClickOpensTheMenu()
+        public void WheelZoomsDragPansAndRightClickOpensTheMenu()
         {
             var folder = Ui.Images("a.png", new Size(200, 100), Color.Blue);
             using (var form = Ui.Start(Path.Combine(folder, "a.png")))
@@ -171,7 +171,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J7_RTurnsAJpegAQuarterClockwise()
+        public void RTurnsAJpegAQuarterClockwise()
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -194,7 +194,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J8_FullScreenIsLeftByFOrEscapeAndASecondEscapeExits()
+        public void FullScreenIsLeftByFOrEscapeAndASecondEscapeExits()
         {
             var folder = Ui.Images("a.png", new Size(60, 40), Color.Blue);
             using (var form = Ui.Start(Path.Combine(folder, "a.png")))
@@ -216,7 +216,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J9_AlwaysOnTop()
+        public void AlwaysOnTop()
         {
             using (var form = Ui.Start())
             {
@@ -227,7 +227,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J10_RetainSizeKeepsTheWindowSize()
+        public void RetainSizeKeepsTheWindowSize()
         {
             var folder = Ui.Images("a.png", new Size(60, 40), Color.Blue, "b.png", new Size(90, 70), Color.Red);
             using (var form = Ui.Start(Path.Combine(folder, "a.png")))
@@ -242,7 +242,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J11_AutoBackColourIsTheMeanOfTheStartUpPicturesCorners()
+        public void AutoBackColourIsTheMeanOfTheStartUpPicturesCorners()
         {
             Settings.Default.AutoAdjustBackColor = true;
             var folder = Ui.Images("a.png", new Size(30, 20), Color.Red);
@@ -254,7 +254,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J12_PickedBackColourIsShownAndStored()
+        public void PickedBackColourIsShownAndStored()
         {
             using (var form = Ui.Start())
             {
@@ -266,7 +266,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J13_TrayHidesShowsAndExits()
+        public void TrayHidesShowsAndExits()
         {
             var form = Ui.Start();
             var tray = Ui.Get<NotifyIcon>(form, "notifyIcon");
@@ -293,7 +293,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J14_AboutOpensOverTheWindowInAndOutOfFullScreenAndCloses()
+        public void AboutOpensOverTheWindowInAndOutOfFullScreenAndCloses()
         {
             using (var form = Ui.Start())
             {
@@ -312,7 +312,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J15_CtrlAndAnArrowDockTheWindow()
+        public void CtrlAndAnArrowDockTheWindow()
         {
             var area = Screen.PrimaryScreen.WorkingArea;
             using (var form = Ui.Start())
@@ -332,7 +332,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J16_RightClickAndAltOpenTheContextMenu()
+        public void RightClickAndAltOpenTheContextMenu()
         {
             using (var form = Ui.Start())
             {
@@ -350,7 +350,7 @@ namespace Image_Viewer_Enhanced.Tests
         }
 
         [Fact]
-        public void J17_ChoicesSurviveAnEscapeExit()
+        public void ChoicesSurviveAnEscapeExit()
         {
             var form = Ui.Start();
             Ui.Key(form, Keys.D3);
